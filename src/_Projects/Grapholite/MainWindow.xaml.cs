@@ -20,12 +20,8 @@ using Aphalina.Diagrams;
 using Aphalina.Drawing;
 using Aphalina.Diagrams.UI;
 using Aphalina.Drawing.XamlFileSystemProvider;
-using Aphalina.Drawing.INI;
-using Aphalina.Drawing.Serialization;
 using Aphalina.Drawing.UI;
-using Aphalina.Drawing.Fill;
 
-using Grapholite.Quickplot;
 using Aphalina.SaaS.Xaml;
 using Aphalina.SaaS;
 
@@ -197,6 +193,7 @@ namespace Grapholite
 
 		void IProgressDialog.Show(string message)
 		{
+			progressControl.Text = message;
 			progressControl.Visibility = Visibility.Visible;
 		}
 

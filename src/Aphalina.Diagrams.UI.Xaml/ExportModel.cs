@@ -1,0 +1,12 @@
+namespace Aphalina.Diagrams.UI
+{
+	public class ExportModel
+	{
+		public ExportModel(DocumentModel document)
+		{
+			Document = document;
+		}
+
+		public DocumentModel Document { get; }
+	}
+}

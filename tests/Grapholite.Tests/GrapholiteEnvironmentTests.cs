@@ -56,7 +56,7 @@ namespace Grapholite.Tests
 			model.FileModel.NewDocument();
 			Assert.Equal("Без имени", model.DocumentModel.Name);
 
-			service.Load(Write("partial.xml", "<Strings><String Key=\"New\">Neu</String></Strings>").OpenStreamForReadAsync().Result, false);
+			service.Load(File.OpenRead(Write("partial.xml", "<Strings><String Key=\"New\">Neu</String></Strings>").Path), false);
 			Assert.Equal(new[] { "Neu", "Открыть", "Missing" }, new[] { service["New"], service["Open"], service["Missing"] });
 			var keys = Directory.GetFiles(localizations).Select(file => string.Join(",", XDocument.Load(file).Root.Elements().Attributes()));
 			Assert.Equal(6, keys.Count());

@@ -1,4 +1,4 @@
-// Stand-ins for the account pages of the sign-in and billing services, which are not part of this build.
+// Stand-ins for the account pages of the sign-in and billing services.
 using System.Windows.Controls;
 
 namespace Aphalina.SaaS.Xaml

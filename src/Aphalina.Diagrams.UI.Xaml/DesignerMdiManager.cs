@@ -21,9 +21,9 @@ namespace Aphalina.Diagrams.UI
 			model.PropertyChanged += (sender, e) => windows[model.DocumentModel].Activate();
 			dockSite.AddHandler(Selector.SelectionChangedEvent, new SelectionChangedEventHandler((sender, e) =>
 			{
-				if (dockSite.ActiveWindow is object)
+				if (dockSite.ActiveWindow?.Content is DocumentControl control)
 				{
-					model.DocumentModel = (DocumentModel)((DocumentControl)dockSite.ActiveWindow.Content).DataContext;
+					model.DocumentModel = (DocumentModel)control.DataContext;
 				}
 			}));
 		}

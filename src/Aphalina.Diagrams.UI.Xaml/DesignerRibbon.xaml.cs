@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using System.Xml;
 using Microsoft.Win32;
 using Aphalina.Diagrams.UI;
 using Aphalina.Drawing.UI;
@@ -55,7 +56,14 @@ namespace Aphalina.Diagrams
 			var dialog = new OpenFileDialog();
 			if (dialog.ShowDialog() == true)
 			{
-				await Model.FileModel.OpenDocument(new XamlFile(dialog.FileName), true);
+				try
+				{
+					await Model.FileModel.OpenDocument(new XamlFile(dialog.FileName), true);
+				}
+				catch (XmlException ex)
+				{
+					MessageBox.Show(ex.Message, "Grapholite");
+				}
 			}
 		}
 	}

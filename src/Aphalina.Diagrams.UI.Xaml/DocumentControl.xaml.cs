@@ -9,7 +9,17 @@ namespace Aphalina.Diagrams.UI
 		public DocumentControl()
 		{
 			InitializeComponent();
-			DataContextChanged += (sender, e) => view.Content = XamlReader.Parse(((DocumentModel)DataContext).Content);
+			DataContextChanged += (sender, e) =>
+			{
+				try
+				{
+					view.Content = XamlReader.Parse(((DocumentModel)DataContext).Content);
+				}
+				catch (XamlParseException ex)
+				{
+					view.Content = ex.Message;
+				}
+			};
 		}
 
 		public void ShowThemeEditor()

@@ -1,4 +1,4 @@
-// Stand-ins for the diagram engine's panels (stencils, document tree, icon finder, find, fill), which are not part of this build.
+// Stand-ins for the diagram engine's panels (stencils, document tree, icon finder, find, fill).
 using System.Windows.Controls;
 
 namespace Aphalina.Diagrams

@@ -32,27 +32,41 @@ namespace Aphalina.Diagrams.UI
 		private void print_Click(object sender, RoutedEventArgs e)
 		{
 			var dialog = new PrintDialog();
-			if (dialog.ShowDialog() == true)
+			try
 			{
-				dialog.PrintVisual(Render(), Document.Name);
+				if (dialog.ShowDialog() == true)
+				{
+					dialog.PrintVisual(Render(), Document.Name);
+				}
+			}
+			catch (XamlParseException ex)
+			{
+				MessageBox.Show(ex.Message, "Grapholite");
 			}
 		}
 
 		private void export_Click(object sender, RoutedEventArgs e)
 		{
 			var dialog = new SaveFileDialog { Filter = "PNG|*.png" };
-			if (dialog.ShowDialog() == true)
+			try
 			{
-				var element = Render();
-				Rect bounds = VisualTreeHelper.GetDescendantBounds(element);
-				var bitmap = new RenderTargetBitmap((int)Math.Max(1, bounds.Right), (int)Math.Max(1, bounds.Bottom), 96, 96, PixelFormats.Pbgra32);
-				bitmap.Render(element);
-				var encoder = new PngBitmapEncoder();
-				encoder.Frames.Add(BitmapFrame.Create(bitmap));
-				using (var stream = File.Create(dialog.FileName))
+				if (dialog.ShowDialog() == true)
 				{
-					encoder.Save(stream);
+					var element = Render();
+					Rect bounds = VisualTreeHelper.GetDescendantBounds(element);
+					var bitmap = new RenderTargetBitmap((int)Math.Max(1, bounds.Right), (int)Math.Max(1, bounds.Bottom), 96, 96, PixelFormats.Pbgra32);
+					bitmap.Render(element);
+					var encoder = new PngBitmapEncoder();
+					encoder.Frames.Add(BitmapFrame.Create(bitmap));
+					using (var stream = File.Create(dialog.FileName))
+					{
+						encoder.Save(stream);
+					}
 				}
+			}
+			catch (XamlParseException ex)
+			{
+				MessageBox.Show(ex.Message, "Grapholite");
 			}
 		}
 	}

@@ -88,7 +88,7 @@ namespace Grapholite.Tests
 			await first.FileModel.OpenDocument(Write("b.xaml"), false);
 			first.FileModel.NewDocument();
 			Assert.Equal("Untitled", first.DocumentModel.Name);
-			await first.FileModel.SaveState();
+			Assert.True(first.FileModel.SaveState().IsCompleted);
 			File.Delete(Path.Combine(folder, "b.xaml"));
 
 			var next = new GrapholiteEnvironment().MainModel;

@@ -1,4 +1,4 @@
-// Stand-ins for the diagram engine's stencil and clip-art libraries, which are not part of this build.
+// Stand-ins for the diagram engine's stencil and clip-art libraries.
 namespace Aphalina.Diagrams
 {
 	public class ToolboxModel

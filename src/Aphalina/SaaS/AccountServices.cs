@@ -1,4 +1,4 @@
-// Stand-in for the sign-in, billing and analytics services: no account server, so the user stays signed out and views are only traced.
+// Stand-in for the sign-in, billing and analytics services: the user stays signed out, views are traced.
 using System.Diagnostics;
 
 namespace Aphalina.SaaS

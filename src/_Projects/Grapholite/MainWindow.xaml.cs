@@ -73,7 +73,10 @@ namespace Grapholite
 			{
 				try
 				{
-					await env.MainModel.FileModel.OpenDocument(new XamlFile(fileName), false);
+					if (env.MainModel.DocumentModels.All(document => document.File?.Path != Path.GetFullPath(fileName)))
+					{
+						await env.MainModel.FileModel.OpenDocument(new XamlFile(fileName), false);
+					}
 				}
 				catch { }
 			}

@@ -1,4 +1,3 @@
-using ActiproSoftware.Windows.Themes; 
 using System;
 using System.ComponentModel;
 using System.Drawing.Printing;

@@ -59,13 +59,11 @@ namespace Grapholite
 					loadEnglish = false;
 				}
 
-				var info1 = GetResourceStream(new Uri("Localizations/English.xml", UriKind.Relative));
-				service.Load(info1.Stream, false);
+				service.Load(GetResourceStream(new Uri("Localizations/English.xml", UriKind.Relative)).Stream, false);
 
 				if (!loadEnglish)
 				{
-					var info = GetResourceStream(resourceLocater);
-					service.Load(info.Stream, false);
+					service.Load(GetResourceStream(resourceLocater).Stream, false);
 				}
 				
 

@@ -237,7 +237,7 @@ namespace Grapholite
 			ShowNotesWindow();
 		}
 
-		private void documetTreeCommand_Executed(object sender, ExecutedRoutedEventArgs e)
+		private void documentTreeCommand_Executed(object sender, ExecutedRoutedEventArgs e)
 		{
 			ShowDocumentTreeWindow();
 		}

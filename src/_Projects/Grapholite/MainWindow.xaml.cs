@@ -104,8 +104,8 @@ namespace Grapholite
 
 
 			DataContext = env.MainModel;
-			tb.DataContext = env.MainModel.GetChildModel<ToolboxModel>();
-			ifc.DataContext = env.MainModel.GetChildModel<ClipartModel>();
+			toolboxControl.DataContext = env.MainModel.GetChildModel<ToolboxModel>();
+			iconFinderControl.DataContext = env.MainModel.GetChildModel<ClipartModel>();
 			var mdiManager = new DesignerMdiManager(env.MainModel, dockSite);
 		
 
